@@ -1,7 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
 using com.beltelor.LORVARELLib.Extensions;
-using com.beltelor.LORVARELLib.Logger;
 
 /// <summary>
 /// Callbacks for transitions: a plain notification, a progress step with a delta, and a yes-or-no

@@ -4,7 +4,6 @@ using Assets.Code.Screens.Factories;
 using com.beltelor.LORVARELGame;
 using com.beltelor.LORVARELGame.Analytics;
 using com.beltelor.LORVARELLib.Functional;
-using com.beltelor.LORVARELLib.Logger;
 using com.beltelor.LORVARELLib.Reactive;
 
 namespace Assets.Code {

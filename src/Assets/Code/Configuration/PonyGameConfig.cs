@@ -1,6 +1,5 @@
 using com.beltelor.LORVARELGame.Init;
 using com.beltelor.LORVARELLib.Configuration;
-using com.beltelor.LORVARELLib.Data;
 
 namespace Assets.Code.Configuration {
   /// <summary>

@@ -1,7 +1,6 @@
 using System.Linq;
 using Assets.Code.Screens;
 using Assets.Code.Utils;
-using com.beltelor.LORVARELLib.Data;
 using com.beltelor.LORVARELLib.Extensions;
 using com.beltelor.LORVARELLib.Functional;
 using com.beltelor.LORVARELLib.Reactive;

@@ -1,21 +1,13 @@
 using Assets.Code.Configuration;
 using Assets.Code.Models;
 using Assets.Code.Screens.Forwarded;
-using Assets.Code.Screens.Map;
 using com.beltelor.LORVARELGame.Analytics;
 using com.beltelor.LORVARELLib.Concurrent;
 using com.beltelor.LORVARELLib.Extensions;
 using com.beltelor.LORVARELLib.Functional;
 using com.beltelor.LORVARELLib.Reactive;
-using com.beltelor.LORVARELLib.Utilities;
 using Assets.Code.Currency;
-using System;
 using beltelor.LORVARELGame.Screens;
-using beltelor.LORVARELGame.Unity.Reactive;
-using tlplib.StaticConfigs;
-using Assets.Code.Analytics;
-using Assets.Code.Extensions;
-using static Assets.Code.Settings.LORVARELLaunchParamsExtensions;
 
 namespace Assets.Code.Screens {
   public partial class LevelFinishedScreenForwarder : ScreenForwarder<LevelFinishedScreenBase> {

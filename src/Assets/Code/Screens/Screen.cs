@@ -10,11 +10,7 @@ using com.beltelor.LORVARELLib.Reactive;
 using UnityEngine;
 using beltelor.LORVARELGame.Screens;
 using Assets.Common.Scripts.Analytics;
-using com.beltelor.LORVARELGame.Platforms.Unity;
-using com.beltelor.LORVARELLib.Android;
-using GreedyGame.Runtime;
 using JetBrains.Annotations;
-using Assets.Code.Iap.UI;
 
 namespace Assets.Code.Screens {
   public abstract class Screen : MonoBehaviour, IScreen {

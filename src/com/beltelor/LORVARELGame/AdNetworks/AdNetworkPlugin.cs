@@ -3,7 +3,6 @@ using com.beltelor.LORVARELGame.Analytics;
 using com.beltelor.LORVARELGame.Init;
 using com.beltelor.LORVARELLib.Concurrent;
 using com.beltelor.LORVARELLib.Functional;
-using com.beltelor.LORVARELLib.Logger;
 using com.beltelor.LORVARELLib.Reactive;
 using JetBrains.Annotations;
 

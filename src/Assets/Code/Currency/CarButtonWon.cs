@@ -1,0 +1,5 @@
+using UnityEngine;
+
+namespace Assets.Code.Currency {
+  public class CarButtonWon : MonoBehaviour { }
+}

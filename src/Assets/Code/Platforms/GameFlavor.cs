@@ -1,0 +1,3 @@
+namespace Assets.Code.Platforms {
+  public enum GameFlavor { }
+}

@@ -1,0 +1,3 @@
+namespace Assets.Code.Screens.Events {
+  public class ScreenEvent { }
+}
