@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using Assets.Code.Currency;
 using Assets.Code.GamePlugins;
 using Assets.Code.Init;
 using Assets.Code.Models;
