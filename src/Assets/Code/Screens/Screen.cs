@@ -100,10 +100,9 @@ namespace Assets.Code.Screens {
         if (currentScreen) Destroy(currentScreen.gameObject);
         
         currentScreen = Instantiate(getScreen(w));
-        var screenTransform = currentScreen.transform;
         // Passing false keeps the prefab's local layout relative to the forwarder instead of
         // preserving its world position.
-        screenTransform.SetParent(transform, false);
+        currentScreen.transform.SetParent(transform, false);
 
         // The argument order differs from Screen.init: gameConfig comes before gameConfigCommon.
         currentScreen.init(selectedWorld.value, eventStream, analytics, gameConfig, gameConfigCommon);
