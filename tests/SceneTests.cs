@@ -14,7 +14,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>The jobs as the Loader joins them, in the example's first scene.</summary>
+/// <summary>The game as the Loader joins it, in the example's first scene.</summary>
 public class SceneTests {
   static Loader start(string json = "{\"tilt-buttons-enabled\": false}") {
     var loader = FirstScene.build(json);
